@@ -46,11 +46,18 @@ public class PauseController_Script : MonoBehaviour
 	
 	public void Update()
 	{
-		// Escape toggles paused. Entering the pause this way also writes "Paisay" as 1.
+		// Escape toggles paused. Entering the pause this way also writes "Paisay" as 1; leaving it
+		// resumes the race as the resume button does.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			if(paused)
-				paused = false;
+			{
+				if(PlayerPrefs.GetInt("chup") == 0)
+					AudioListener.volume = 1;
+				else 
+				 AudioListener.volume = 0;
+				resumed = true;
+			}
 			else
 			{
 				paused = true;
