@@ -96,7 +96,7 @@ public class FinishLineController_Script : MonoBehaviour
 
     public virtual void gameOver()
     {
-        Timer_Script.enemy5_Timer = Timer_Script.timer;
+        Timer_Script.player_Timer = Timer_Script.timer;
         Application.LoadLevel("gameOverScene");
     }
 }

@@ -115,7 +115,7 @@ public class GameOverController_Script : MonoBehaviour
         if (GUI.Button(new Rect(150, 640, 140, 130), string.Empty, mainMenuButtonSyle))
         {
             startUpSoundController.SendMessage("playButtonSound");
-            MainMenuController_Script.isFromGamePlay = false;
+            MainMenuController_Script.isFromGamePlay = true;
             Application.LoadLevel("mainMenuScene");
             PlayerPrefs.SetInt("Paisay", 1);
         }

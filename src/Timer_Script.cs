@@ -44,6 +44,13 @@ public  class Timer_Script  : MonoBehaviour
 	{
 	tempHash.Clear();
     timer=0;
+    // The finish times are static, so each race starts them at 0 as it does timer.
+    player_Timer=0;
+    enemy1_Timer=0;
+    enemy2_Timer=0;
+    enemy3_Timer=0;
+    enemy4_Timer=0;
+    enemy5_Timer=0;
     // The countdown shows whole seconds while it is at least 1, then "GO" until the race clock
     // passes one second.
     countDown=4f;
@@ -142,14 +149,13 @@ public  class Timer_Script  : MonoBehaviour
 	timePositionArray[4]=enemy4_Timer;
 	timePositionArray[5]=enemy5_Timer;
 	
-	// Hashtable.Add throws if two cars share the same time, or if this runs again before tempHash
-	// is cleared. Start clears it.
-	tempHash.Add(timePositionArray[0],"You");
-	tempHash.Add(timePositionArray[1],"Timy");
-	tempHash.Add(timePositionArray[2],"Jimy");
-	tempHash.Add(timePositionArray[3],"Hep");
-	tempHash.Add(timePositionArray[4],"John");
-	tempHash.Add(timePositionArray[5],"Deny");
+	// The indexer takes two cars with the same time without throwing; the later name is kept.
+	tempHash[timePositionArray[0]]="You";
+	tempHash[timePositionArray[1]]="Timy";
+	tempHash[timePositionArray[2]]="Jimy";
+	tempHash[timePositionArray[3]]="Hep";
+	tempHash[timePositionArray[4]]="John";
+	tempHash[timePositionArray[5]]="Deny";
 	
 	// The sort is ascending, so index 0 holds the fastest time, and tempHash maps each time back
 	// to its driver name.
