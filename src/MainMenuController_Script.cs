@@ -13,8 +13,8 @@ public class MainMenuController_Script : MonoBehaviour
 	float originalWidth = 1024; // define here the original resolution
 	float originalHeight = 768; // you can add more aspects ratios
 	/// <summary>
-	/// Static so it survives scene loads. The pause menu sets it before loading this scene, and
-	/// Start clears it after one switch to menu music.
+	/// Static so it survives scene loads. The pause menu and the results screen set it before
+	/// loading this scene, and Start clears it after one switch to menu music.
 	/// </summary>
 	[NonSerialized]
 	public static bool isFromGamePlay;
