@@ -82,6 +82,11 @@ public class Player
                 GameObject a = Object(words[1]), b = Object(words[2]);
                 if (a == null || b == null)
                     return;
+                if (a.collider == null || b.collider == null)
+                {
+                    Engine.Print("no collider on " + (a.collider == null ? a.name : b.name));
+                    return;
+                }
                 Engine.Touch(a, b);
                 Frames(1);
                 break;

@@ -45,8 +45,8 @@ public class ScreenTests : PlayerTest
     {
         Assert.Contains("load carGarageScene", Run("click playButtonSyle"));
         Assert.DoesNotContain("garageCar2", Run("wait 1", "click nextButtonStyle", "look"));
-        Run("enter garageTarget garageCar1");
-        Assert.True(GarageCar_Script.freezeCar);
+        string stopped = Run("enter garageTarget garageCar1", "look");
+        Assert.Equal(stopped.Split("\n[")[0], Run("wait 1", "look").Split("\n[")[0]);
         Run("click nextButtonStyle", "click previousButtonStyle", "enter garageTarget garageCar1");
         Assert.Contains("garageCar2 at", Run("enter garageTarget garageCar2", "look"));
         Assert.DoesNotContain("garageCar1", Run("look"));
