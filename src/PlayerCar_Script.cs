@@ -202,10 +202,9 @@ public class PlayerCar_Script : MonoBehaviour
 			{
 				if(Timer_Script.startRace)
 				{
-				// Rotation is taken from the sorted tagged array but position from the inspector
-				// array, and both use the same index. Rotation is only reset once the race has
-				// started.
-				float rotateY = checkPointsArray[carsController_Script.player_checkPoint].transform.eulerAngles.y;
+				// Rotation and position both come from the inspector array, whose index 0 is the
+				// start point and n checkpoint n. Rotation is only reset once the race has started.
+				float rotateY = checkpointsArray[carsController_Script.player_checkPoint].eulerAngles.y;
 				Vector3 target =  transform.eulerAngles;
 				target.y = rotateY;
 				transform.eulerAngles = target;

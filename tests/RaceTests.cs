@@ -56,16 +56,18 @@ public class RaceTests : PlayerTest
         Assert.Contains("Label speedTextStyle 60,72,30,10 \"30\"", screen);
         Assert.Equal(1, car.CurrentGear);
 
+        Run("enter checkPoint08 playerCar3", "click resetButtonStyle");
+        Assert.Contains("playerCar3 at (-64.28, 0, 76.6) facing 50", Run("look"));
         Run("enter checkPoint02 playerCar3", "click resetButtonStyle");
-        Assert.Contains("playerCar3 at (98.48, 0, 17.36)", Run("look"));
-        Assert.Contains("Main Camera at (106.48, 6, 31.22) facing 210", Run("look"));
+        Assert.Contains("playerCar3 at (98.48, 0, 17.36) facing 170", Run("look"));
+        Assert.Contains("Main Camera at (95.7, 6, 33.12) facing 170", Run("look"));
         Run("click cameraButtontStyle");
-        Assert.Contains("Main Camera at (113.48, 8, 43.35)", Run("look"));
+        Assert.Contains("Main Camera at (93.27, 8, 46.91)", Run("look"));
         Run("click cameraButtontStyle");
         Assert.Contains("frontCamera at (0, 0, 0) facing 0 (camera on)", Run("look"));
-        Assert.Contains("facing 210 (camera off)", Run("look"));
+        Assert.Contains("facing 170 (camera off)", Run("look"));
         Run("click cameraButtontStyle");
-        Assert.Contains("Main Camera at (106.48, 6, 31.22) facing 210 (camera on)", Run("look"));
+        Assert.Contains("Main Camera at (95.7, 6, 33.12) facing 170 (camera on)", Run("look"));
         Assert.Contains("frontCamera at (0, 0, 0) facing 0 (camera off)", Run("look"));
     }
 

@@ -18,7 +18,7 @@ namespace UnityEngine
         public static bool quit;
         // A scene was loaded at the end of the last frame.
         public static bool loaded;
-        public static readonly List<GameObject> objects = new List<GameObject>();
+        internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly HashSet<GameObject> kept = new HashSet<GameObject>();
         internal static readonly List<Object> destroyed = new List<Object>();
         internal static string pendingLoad;
