@@ -115,20 +115,14 @@ namespace UnityEngine
                     script.started = true;
                     Call(script, "Start", null);
                 }
-            foreach (MonoBehaviour script in Scripts())
-                if (script.started)
-                    Call(script, "Update", null);
+            CallStarted("Update");
             foreach (var routine in running)
                 if (!objects.Contains(routine.Key.gameObject) || !Resume(routine.Key, routine.Value, "Start"))
                     coroutines.Remove(routine);
-            foreach (MonoBehaviour script in Scripts())
-                if (script.started)
-                    Call(script, "LateUpdate", null);
+            CallStarted("LateUpdate");
             GUI.drawing = new List<GUI.Item>();
             GUI.used = false;
-            foreach (MonoBehaviour script in Scripts())
-                if (script.started)
-                    Call(script, "OnGUI", null);
+            CallStarted("OnGUI");
             GUI.drawn = GUI.drawing;
             if (GUI.press != null && !GUI.press.held)
                 GUI.press = null;
@@ -142,6 +136,14 @@ namespace UnityEngine
                 pendingLoad = null;
                 Load(name);
             }
+        }
+
+        // Calls the method on every script of the active objects that has had its Start.
+        static void CallStarted(string method)
+        {
+            foreach (MonoBehaviour script in Scripts())
+                if (script.started)
+                    Call(script, method, null);
         }
 
         static void Remove(Object o)
