@@ -112,7 +112,7 @@ public class Player
             case "look":
                 foreach (GameObject o in Engine.Active())
                     Engine.Print(o.name + " at " + Format(o.transform.position) + " facing " + Format(o.transform.eulerAngles.y)
-                        + (o.camera == null ? "" : o.camera.enabled ? " (camera on)" : " (camera off)"));
+                        + (o.camera == null ? "" : o.camera.enabled ? " (camera on)" : " (camera off)") + Physics(o));
                 break;
             case "load":
                 Application.LoadLevel(string.Join(" ", words.Skip(1)));
@@ -138,6 +138,16 @@ public class Player
         Engine.Print("[" + Engine.scene + "]");
         foreach (GUI.Item item in GUI.drawn)
             Engine.Print("  " + item);
+    }
+
+    // What a player car hands to physics: its gear, front wheels' torque and steering, and drag.
+    static string Physics(GameObject o)
+    {
+        if (!(o.GetComponent("PlayerCar_Script") is PlayerCar_Script car))
+            return "";
+        WheelCollider left = car.FrontLeftWheel, right = car.FrontRightWheel;
+        return " gear " + car.CurrentGear + " torque " + Format(left.motorTorque) + " " + Format(right.motorTorque)
+            + " steer " + Format(left.steerAngle) + " " + Format(right.steerAngle) + " drag " + Format(car.rigidbody.drag);
     }
 
     static GameObject Object(string name)

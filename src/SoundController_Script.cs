@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On each player car. Plays the car's two engine loops at EVolume and LVolume, which the pause
-/// menu's exits set, applying them each frame.
+/// On each player car. Plays the car's two engine loops at EVolume and LVolume, applying them each
+/// frame. EVolume starts at the effects volume, as the pause menu's exits set it.
 /// </summary>
 public class SoundController_Script : MonoBehaviour
 {
@@ -17,6 +17,7 @@ public class SoundController_Script : MonoBehaviour
 
     public void Start()
     {
+        EVolume = StartUpSoundController_Script.buttonSound.volume;
         engineSound = gameObject.AddComponent<AudioSource>();
         engineSound.loop = true;
         engineSound.clip = engineSound_Clip;

@@ -35,7 +35,8 @@ public class RaceTests : PlayerTest
     [Fact]
     public void PlayerCarControls()
     {
-        Assert.Contains("play bgMusic_GamePlayClip", Race(3) + Run("wait 0.1"));
+        SoundController_Script.EVolume = 0; // as at launch; an earlier test's pause sets it
+        Assert.Contains("play bgMusic_GamePlayClip at 0.01\nplay engineSound_Clip at 0.9", Race(3) + Run("wait 0.1"));
         Assert.Contains("playerCar3 at", Run("look"));
         Assert.DoesNotContain("playerCar1 at", Run("look"));
         PlayerCar_Script car = Car(3);

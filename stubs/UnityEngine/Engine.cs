@@ -36,7 +36,7 @@ namespace UnityEngine
             scenes = sceneTable;
             output = writer;
             Time.timeScale = 1;
-            AudioListener.volume = 1;
+            AudioListener.level = 1;
             Input.keysDown.Clear();
             Input.axes.Clear();
             GUI.press = null;
