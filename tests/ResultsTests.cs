@@ -33,6 +33,13 @@ public class ResultsTests : PlayerTest
     }
 
     [Fact]
+    public void AnEnemyThatFinishedFirstKeepsItsTime()
+    {
+        Finish(1, 5, "wait 1");
+        Assert.True(Timer_Script.enemy5_Timer > 1 && Timer_Script.enemy5_Timer < Timer_Script.player_Timer - 0.9f);
+    }
+
+    [Fact]
     public void ThirdPlaceInLevelOneUnlocksLevelTwoWithItsBanner()
     {
         Finish(1, 2);
