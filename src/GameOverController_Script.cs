@@ -100,13 +100,9 @@ public class GameOverController_Script : MonoBehaviour
         if (GUI.Button(new Rect(725, 640, 140, 130), string.Empty, restartButtonSyle))
         {
             startUpSoundController.SendMessage("playButtonSound");
-            int x = 0;
-            GameObject[] objectsToDestroy = destroyObjects;
-            int tempCounter;
-
-            for (tempCounter = objectsToDestroy.Length; x < tempCounter; x++)
+            foreach (GameObject destroyObject in destroyObjects)
             {
-                Destroy(objectsToDestroy[x]);
+                Destroy(destroyObject);
             }
 
             Application.LoadLevel("loadingScene");
