@@ -127,9 +127,7 @@ public class GarageController_Script : MonoBehaviour
         {
             if (carsButtonCounter < 6 && isNotDisableFunction == true)
             {
-                int i = carsButtonCounter;
-
-                if (i == 1)
+                if (carsButtonCounter == 1)
                 {
                     // Switch order: unfreeze the car, clear setTriggerOFF, make the target a
                     // trigger again, show the incoming car, record the direction for Update, block
@@ -144,7 +142,7 @@ public class GarageController_Script : MonoBehaviour
                 }
                 else
                 {
-                    if (i == 2)
+                    if (carsButtonCounter == 2)
                     {
                         GarageCar_Script.freezeCar = false;
                         GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -156,7 +154,7 @@ public class GarageController_Script : MonoBehaviour
                     }
                     else
                     {
-                        if (i == 3)
+                        if (carsButtonCounter == 3)
                         {
                             GarageCar_Script.freezeCar = false;
                             GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -168,7 +166,7 @@ public class GarageController_Script : MonoBehaviour
                         }
                         else
                         {
-                            if (i == 4)
+                            if (carsButtonCounter == 4)
                             {
                                 GarageCar_Script.freezeCar = false;
                                 GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -180,7 +178,7 @@ public class GarageController_Script : MonoBehaviour
                             }
                             else
                             {
-                                if (i == 5)
+                                if (carsButtonCounter == 5)
                                 {
                                     GarageCar_Script.freezeCar = false;
                                     GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -192,7 +190,7 @@ public class GarageController_Script : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (i == 6)
+                                    if (carsButtonCounter == 6)
                                     {
                                         GarageCar_Script.freezeCar = false;
                                         GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -219,9 +217,7 @@ public class GarageController_Script : MonoBehaviour
         {
             if (carsButtonCounter > 1 && isNotDisableFunction == true)
             {
-                int i = carsButtonCounter;
-
-                if (i == 2)
+                if (carsButtonCounter == 2)
                 {
                     GarageCar_Script.freezeCar = false;
                     GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -233,7 +229,7 @@ public class GarageController_Script : MonoBehaviour
                 }
                 else
                 {
-                    if (i == 3)
+                    if (carsButtonCounter == 3)
                     {
                         GarageCar_Script.freezeCar = false;
                         GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -245,7 +241,7 @@ public class GarageController_Script : MonoBehaviour
                     }
                     else
                     {
-                        if (i == 4)
+                        if (carsButtonCounter == 4)
                         {
                             GarageCar_Script.freezeCar = false;
                             GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -257,7 +253,7 @@ public class GarageController_Script : MonoBehaviour
                         }
                         else
                         {
-                            if (i == 5)
+                            if (carsButtonCounter == 5)
                             {
                                 GarageCar_Script.freezeCar = false;
                                 GarageTarget2Controller_Script1.setTriggerOFF = false;
@@ -269,7 +265,7 @@ public class GarageController_Script : MonoBehaviour
                             }
                             else
                             {
-                                if (i == 6)
+                                if (carsButtonCounter == 6)
                                 {
                                     GarageCar_Script.freezeCar = false;
                                     GarageTarget2Controller_Script1.setTriggerOFF = false;
